@@ -1,0 +1,13 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Marker attribute only; the constructor discards its type argument.
+/// </summary>
+public sealed class MonoPInvokeCallbackAttribute : Attribute { public MonoPInvokeCallbackAttribute(Type type) { } }
+
+public class Projectile : MonoBehaviour {
+	void Start () {}
+	void Update () {}
+	public void DestroySelf () { Destroy(gameObject); }
+}

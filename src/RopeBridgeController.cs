@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class RopeBridgeController : MonoBehaviour {
+
+
+	void Awake () {}
+
+	// Use this for initialization
+	void Start () 
+	{}
+	
+	// Update is called once per frame
+	void Update () 
+	{}
+}

@@ -13,7 +13,7 @@ public class BackgroundScroller : MonoBehaviour {
         pos.x += speed * Time.deltaTime;
         transform.position = pos;
         // The move happens first. Once IsAlive is true, speed stays zero.
-        if (Player.instan.IsAlive)
+        if (player.instan.IsAlive)
         {
             speed = 0;
         }

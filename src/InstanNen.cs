@@ -15,7 +15,7 @@ public class InstanNen : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Spawns only while IsAlive is false, one random prefab every timeIn seconds.
-        if(Player.instan.IsAlive == false)
+        if(player.instan.IsAlive == false)
         {
             if (Time.time > time1)
             {

@@ -12,7 +12,7 @@ public static class Scenes
         SceneManager.Register("Intro", () => Obj("intro").AddComponent<INTRO>());
         SceneManager.Register("Loading", Loading);
         SceneManager.Register("Menu", () => Obj("control").AddComponent<control>());
-        SceneManager.Register("Selectgame", () => Obj("control").AddComponent<control>());
+        SceneManager.Register("Selectgame", Selectgame);
         SceneManager.Register("Select", Select);
         SceneManager.Register("Le1", () => Level("Le2", 2));
         SceneManager.Register("Le2", () => Level("Select", 3));
@@ -62,6 +62,13 @@ public static class Scenes
         GameObject o = Obj("loading");
         o.AddComponent<Slider>();
         o.AddComponent<loading>().maxtime = 2;
+    }
+
+    /// <summary>The game picker; the whack-a-mole button shows the saved level it opens.</summary>
+    static void Selectgame()
+    {
+        Obj("control").AddComponent<control>();
+        Label<leveldapthu>("Level");
     }
 
     static void Select()

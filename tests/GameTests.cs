@@ -43,6 +43,13 @@ public class GameTests
         Play("press Controlrun _Nointro");
     }
 
+    /// <summary>Scores the level's maxScore through the animation events, then the win panel's next-level button.</summary>
+    void WinAndGoOn()
+    {
+        Play("press player _scorecavang", "press player _scorecavang", "press player _scorecavang", "press player _scorecavang", "wait 0.04");
+        Play("press win ButtonNextLevel", "wait 0.02");
+    }
+
     static string Scene() { return SceneManager.GetActiveScene().name; }
     static GameObject Find(string name) { return Engine.Find(name); }
     static T Get<T>(string name) where T : Component { return Find(name).GetComponent<T>(); }
@@ -111,8 +118,7 @@ public class GameTests
         Assert.Equal("Le2", Scene());
 
         OpenLevel();
-        Play("press player _scorecavang", "press player _scorecavang", "press player _scorecavang", "press player _scorecavang", "wait 0.04");
-        Play("press win ButtonNextLevel", "wait 0.02");
+        WinAndGoOn();
         Assert.Equal("Le2", Scene());
         Assert.Equal(2, PlayerPrefs.GetInt("do", 0));
         Open("Select");
@@ -139,8 +145,7 @@ public class GameTests
     {
         PlayerPrefs.SetInt("do", 3);
         OpenLevel();
-        Play("press player _scorecavang", "press player _scorecavang", "press player _scorecavang", "press player _scorecavang", "wait 0.04");
-        Play("press win ButtonNextLevel", "wait 0.02");
+        WinAndGoOn();
         Assert.Equal(3, PlayerPrefs.GetInt("do", 0));
     }
 
@@ -349,7 +354,6 @@ public class GameTests
     public void TheWhackAMoleSceneFollowsTheSavedLevel(int level, string scene)
     {
         PlayerPrefs.SetInt("ledap1", level);
-        Open("dapthu");
         Open("Selectgame");
         Play("press control _gamedapthu", "wait 0.02");
         Assert.Equal(scene, Scene());

@@ -127,7 +127,7 @@ namespace UnityEngine
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-        public static void Destroy(Object obj, float t = 0) { Engine.destroys.Add(Tuple.Create(obj, Time.time + t)); }
+        public static void Destroy(Object obj, float t = 0) { if (!(obj is null)) Engine.destroys.Add(Tuple.Create(obj, Time.time + t)); }
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
@@ -170,7 +170,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             active = value;
-            if (!value) Engine.coroutines.RemoveAll(c => c.Item1.gameObject == this);
+            if (!value) Engine.coroutines.RemoveAll(c => ReferenceEquals(c.Item1.gameObject, this));
         }
         public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
         public T AddComponent<T>() where T : Component, new()
@@ -387,7 +387,7 @@ namespace UnityEngine
             {
                 destroys.Remove(d);
                 d.Item1.destroyed = true;
-                if (d.Item1 is GameObject g) { Objects.Remove(g); coroutines.RemoveAll(c => c.Item1.gameObject == g); }
+                if (d.Item1 is GameObject g) { Objects.Remove(g); coroutines.RemoveAll(c => ReferenceEquals(c.Item1.gameObject, g)); }
                 else if (d.Item1 is Component k) k.gameObject.components.Remove(k);
             }
             if (SceneManagement.SceneManager.pending >= 0)

@@ -18,6 +18,12 @@ public class AdsRewards : MonoBehaviour {
 
     }
 
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= RewardBasedVideoAd_OnAdClosed;
+    }
+
     /// <summary>
     /// The ad is reloaded on close so the next ShowRewardBasedAd can find one ready.
     /// </summary>

@@ -16,6 +16,11 @@ public class Adsre : MonoBehaviour {
         LoadRewardBasedAd();
         rewardBasedVideoAd.OnAdRewarded += HandleRewardBasedVideoRewarded;
     }
+
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+    }
 	
 	// Update is called once per frame
 	void Update () {

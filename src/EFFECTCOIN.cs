@@ -10,6 +10,7 @@ public class EFFECTCOIN : MonoBehaviour {
 	}
     void a()
     {
+        CancelInvoke("a");
         gameObject.SetActive(false);
     }
 }

@@ -11,7 +11,7 @@ public class controldapthu : MonoBehaviour {
 	public void _choilai () { SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex); }
 	public void _nextlev () {
 		if (leveldapthu.Level <= 10) { SceneManager.LoadScene("dapthu"); leveldapthu._addlev(sclev); }
-		if (leveldapthu.Level > 10) { SceneManager.LoadScene("dapthu1"); leveldapthu._addlev(sclev); }
+		else if (leveldapthu.Level > 10) { SceneManager.LoadScene("dapthu1"); leveldapthu._addlev(sclev); }
 		if (leveldapthu.Level > 30) { SceneManager.LoadScene("dapthu2"); }
 	}
 	public void LoadMenu () { SceneManager.LoadScene("Selectgame"); }

@@ -235,6 +235,7 @@ namespace UnityEngine
             return c;
         }
         public void Invoke(string methodName, float time) { Engine.invokes.Add(Tuple.Create(this, methodName, Time.time + time)); }
+        public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => ReferenceEquals(i.Item1, this) && i.Item2 == methodName); }
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Engine.Step(Tuple.Create(this, routine, 0f));
@@ -320,6 +321,12 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>OnDestroy for those of the destroyed components that are awoken scripts.</summary>
+        static void SendOnDestroy(IEnumerable<Component> components)
+        {
+            foreach (MonoBehaviour s in components.OfType<MonoBehaviour>().Where(s => s.awoken).ToList()) Send(s, "OnDestroy");
+        }
+
         static IEnumerable<MonoBehaviour> Scripts(bool started)
         {
             return Objects.Where(o => o.active && !o.destroyed).SelectMany(o => o.components.OfType<MonoBehaviour>())
@@ -354,7 +361,7 @@ namespace UnityEngine
 
         static void Clear()
         {
-            foreach (GameObject o in Objects) o.destroyed = true;
+            foreach (GameObject o in Objects) { o.destroyed = true; SendOnDestroy(o.components); }
             Objects.Clear();
             invokes.Clear();
             coroutines.Clear();
@@ -378,8 +385,7 @@ namespace UnityEngine
             foreach (MonoBehaviour s in Scripts(true)) Send(s, "Update");
             foreach (var i in invokes.Where(i => i.Item3 <= Time.time).ToList())
             {
-                invokes.Remove(i);
-                if (i.Item1 != null) Send(i.Item1, i.Item2);
+                if (invokes.Remove(i) && i.Item1 != null) Send(i.Item1, i.Item2);
             }
             foreach (var c in coroutines.Where(c => c.Item3 <= Time.time).ToList())
                 if (coroutines.Contains(c) && c.Item1 != null) Step(c);
@@ -387,8 +393,8 @@ namespace UnityEngine
             {
                 destroys.Remove(d);
                 d.Item1.destroyed = true;
-                if (d.Item1 is GameObject g) { Objects.Remove(g); coroutines.RemoveAll(c => ReferenceEquals(c.Item1.gameObject, g)); }
-                else if (d.Item1 is Component k) k.gameObject.components.Remove(k);
+                if (d.Item1 is GameObject g) { SendOnDestroy(g.components); Objects.Remove(g); coroutines.RemoveAll(c => ReferenceEquals(c.Item1.gameObject, g)); }
+                else if (d.Item1 is Component k) { SendOnDestroy(new[] { k }); k.gameObject.components.Remove(k); }
             }
             if (SceneManagement.SceneManager.pending >= 0)
             {

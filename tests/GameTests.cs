@@ -344,6 +344,9 @@ public class GameTests
         Play("press controldapthu _nextlev", "wait 0.04");
         Assert.Equal("dapthu", Scene());
         Assert.Equal("4", Text("Level"));
+        leveldapthu.Level = 10;
+        Play("press controldapthu _nextlev", "wait 0.04");
+        Assert.Equal(new[] { "dapthu", "11" }, new[] { Scene(), Text("Level") });
     }
 
     [Theory]

@@ -12,8 +12,8 @@ public class BackgroundScroller : MonoBehaviour {
         Vector3 pos = transform.position;
         pos.x += speed * Time.deltaTime;
         transform.position = pos;
-        // The move happens first. Once IsAlive is true, speed stays zero.
-        if (player.instan.IsAlive)
+        // The move happens first. Once IsDead is true, speed stays zero.
+        if (player.instan.IsDead)
         {
             speed = 0;
         }

@@ -14,8 +14,8 @@ public class InstanNen : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Spawns only while IsAlive is false, one random prefab every timeIn seconds.
-        if(player.instan.IsAlive == false)
+        // Spawns only while IsDead is false, one random prefab every timeIn seconds.
+        if(player.instan.IsDead == false)
         {
             if (Time.time > time1)
             {

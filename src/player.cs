@@ -12,7 +12,7 @@ public class player : MonoBehaviour
     public bool  dinhcau;
     public float move;
     public int face;
-    public bool IsAlive;
+    public bool IsDead;
 
 
     //THAC CAU || tần suất thả cần
@@ -261,6 +261,6 @@ public class player : MonoBehaviour
         // The music is silenced by deactivating its object while the game-over panel is shown.
         gameover1.SetActive(true);
         BackgroundMusicObject.SetActive(false);
-        IsAlive = true;
+        IsDead = true;
     }
 }

@@ -196,7 +196,7 @@ public class GameTests
         Assert.True(Find("gameover").activeSelf);
         Assert.Null(Find("nhacnen"));
         Assert.Equal(0, Time.timeScale);
-        Assert.True(player.instan.IsAlive);
+        Assert.True(player.instan.IsDead);
         Assert.Equal(0, Get<BackgroundScroller>("nen").speed);
     }
 

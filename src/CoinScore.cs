@@ -39,7 +39,7 @@ public class CoinScore : MonoBehaviour {
        if(Coin1 >= 50)
         {
             audio1.PlayOneShot(clipphim);
-            ScoreBaove.addCoin(SCBaove);
+            ScoreBaove.addBaove(SCBaove);
             Coin1 -= 50;
         }
        else
@@ -54,7 +54,7 @@ public class CoinScore : MonoBehaviour {
         {
             audio1.PlayOneShot(clipphim);
             Coin1 -= 20;
-            Scden.addCoin(SCBaove);
+            Scden.addDen(SCBaove);
         }
         else
         {

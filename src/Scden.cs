@@ -14,8 +14,8 @@ public class Scden : MonoBehaviour {
         Dentext.text = "" + Den1;
         PlayerPrefs.SetInt("den", Den1);
     }
-    public static void addCoin(int _Coin)
+    public static void addDen(int _Den)
     {
-        Den1 += _Coin;
+        Den1 += _Den;
     }
 }

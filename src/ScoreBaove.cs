@@ -14,8 +14,8 @@ public class ScoreBaove : MonoBehaviour {
         Baovetext.text = "" + Baove1;
         PlayerPrefs.SetInt("baove", Baove1);
     }
-    public static void addCoin(int _Coin)
+    public static void addBaove(int _Baove)
     {
-        Baove1 += _Coin;
+        Baove1 += _Baove;
     }
 }

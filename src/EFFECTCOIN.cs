@@ -6,11 +6,11 @@ public class EFFECTCOIN : MonoBehaviour {
 	void Update () {
         // One call is queued each frame, so the first one hides the effect about a second after it
         // appears.
-        Invoke("a", 1f);
+        Invoke("_hide", 1f);
 	}
-    void a()
+    void _hide()
     {
-        CancelInvoke("a");
+        CancelInvoke("_hide");
         gameObject.SetActive(false);
     }
 }

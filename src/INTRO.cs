@@ -7,9 +7,9 @@ public class INTRO : MonoBehaviour {
 	void Update () 
 	{
 		// Queued every frame; the first call loads the next scene after 3 seconds.
-		Invoke ("a", 3);
+		Invoke ("_nextscene", 3);
 	}
-	void a()
+	void _nextscene()
 	{
 		SceneManager.LoadScene (SceneManager.GetActiveScene().buildIndex + 1);
 	}

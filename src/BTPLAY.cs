@@ -6,7 +6,7 @@ public class BTPLAY : MonoBehaviour {
     void Awake()
     {
         // The level is read once, when this object wakes.
-        le = PlayerPrefs.GetString("LV", le).ToString();
+        le = PlayerPrefs.GetString("LV", le);
     }
     public void PlayLevel()
     {

@@ -26,7 +26,7 @@ public class SCORE : MonoBehaviour
     void FixedUpdate()
     {
         // The text refreshes at the physics rate, not every frame.
-        text.text = string.Empty + _Score.ToString();
+        text.text = string.Empty + _Score;
         
         // Once the target is reached, win is re-activated every step and scoring continues.
         if (_Score >= maxScore)

@@ -36,7 +36,7 @@ public class Target : MonoBehaviour {
 			maxheart--;
 			ani.SetTrigger("bidap");
 			audio1.PlayOneShot(bidap);
-			Instantiate(HitEffects[Random.Range(0, HitEffects.Length)], pos.transform.position, Quaternion.identity);
+			Instantiate(HitEffects[Random.Range(0, HitEffects.Length)], pos.position, Quaternion.identity);
 		}
 	}
 }
